@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Cirrious.CrossCore.UI;
 using CocosSharp;
 using Microsoft.Xna.Framework;
 

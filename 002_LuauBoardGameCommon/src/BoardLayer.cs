@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Cirrious.CrossCore;
-using Cirrious.CrossCore.ExtensionMethods;
 using CocosSharp;
 
 namespace LuauBoardGame.Common

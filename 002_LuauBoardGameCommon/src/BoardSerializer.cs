@@ -1,6 +1,5 @@
 using System;
 using CocosSharp;
-using Microsoft.Xna.Framework.Graphics;
 
 namespace LuauBoardGame.Common
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Cirrious.CrossCore.Plugins;
 using LuauBoardGame.Common.Services;
 using Refit;
 using Newtonsoft;

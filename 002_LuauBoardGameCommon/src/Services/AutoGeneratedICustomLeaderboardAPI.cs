@@ -19,7 +19,7 @@ namespace LuauBoardGame.Common.Services
         {
             // Each interface method name maps to a request function built by Refit; the method
             // bodies below look up entries by name.
-            this.methodImpls = requestBuilder.InterfaceHttpMethods.ToDictionary(k => k, v => requestBuilder.BuildRestResultFuncForMethod(v));
+            this.methodImpls = new[] { "Top", "AddScore" }.ToDictionary(k => k, v => requestBuilder.BuildRestResultFuncForMethod(v));
             Client = client;
         }
 

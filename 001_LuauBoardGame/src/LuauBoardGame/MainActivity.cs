@@ -57,6 +57,9 @@ namespace LuauBoardGame
 			};
 			
 			_gameApplication.StartGame();
+
+			// The game has loaded the settings by now, so the player set up here is kept.
+			Init();
         }
 
 		/// <summary>

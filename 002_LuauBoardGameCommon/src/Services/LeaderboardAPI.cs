@@ -6,7 +6,7 @@ namespace LuauBoardGame.Common.Services
 {
     public static class LeaderboardAPI
     {
-        const string ApiHost = "https://scores.example";
+        static string ApiHost => System.Environment.GetEnvironmentVariable("LEADERBOARD_API_HOST") ?? "https://scores.example";
         /// <summary>
         /// Sent as the X-API-KEY header on every request.
         /// </summary>

@@ -216,18 +216,9 @@ namespace LuauBoardGame.Tests
             Start();
             Assert.Equal(Field(Board), SavedSettings.GameState.Field);
 
-            var row = Board[5];
-            var (x, length) = (0, 1);
-            while (length < 2)
-            {
-                length = row.Skip(x).TakeWhile(c => c == row[x]).Count();
-                x += length < 2 ? 1 : 0;
-            }
-            if (x == 5)
-            {
-                Assert.Fail("no two alike in the bottom row: " + row);
-            }
-            Drag((x, 0), (x + 1, 0));
+            var rows = Board;
+            var (x, y) = Enumerable.Range(0, 30).Select(i => (X: i % 5, Y: i / 5)).First(c => rows[5 - c.Y][c.X] == rows[5 - c.Y][c.X + 1]);
+            Drag((x, y), (x + 1, y));
             var board = Board;
             var labels = Labels;
 

@@ -69,8 +69,7 @@ namespace Android.Content.PM
 {
     public enum ScreenOrientation
     {
-        Unspecified,
-        Portrait
+        Portrait = 1
     }
 
     [Flags]

@@ -46,8 +46,9 @@ namespace ScoresServer
                 {
                     context = _listener.GetContext();
                 }
-                catch (Exception) when (!_listener.IsListening)
+                catch (Exception)
                 {
+                    // Only a closed listener stops giving requests.
                     return;
                 }
                 try

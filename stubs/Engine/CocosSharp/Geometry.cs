@@ -31,11 +31,10 @@ namespace CocosSharp
     {
         public CCPoint Origin => new CCPoint(X, Y);
         public float MinX => X;
-        public float MinY => Y;
         public float MaxX => X + Width;
         public float MaxY => Y + Height;
 
-        public bool ContainsPoint(CCPoint p) => p.X >= MinX && p.X <= MaxX && p.Y >= MinY && p.Y <= MaxY;
+        public bool ContainsPoint(CCPoint p) => p.X >= MinX && p.X <= MaxX && p.Y >= Y && p.Y <= MaxY;
     }
 
     public record struct CCColor3B(byte R, byte G, byte B)
@@ -88,6 +87,6 @@ namespace CocosSharp
     public enum CCSceneResolutionPolicy { Custom }
     public enum CCLabelFormat { SystemFont }
     public enum CCTextAlignment { Left, Center, Right }
-    public enum CCVerticalTextAlignment { Top, Center, Bottom }
+    public enum CCVerticalTextAlignment { Center }
     public enum CCLineCap { Butt }
 }

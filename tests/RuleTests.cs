@@ -92,6 +92,28 @@ namespace LuauBoardGame.Tests
         }
 
         [Fact]
+        public void BackSkipsTheTutorialToANewGameOrToTheGameBelow()
+        {
+            Start();
+            Device.Wait(1.5f);
+            Device.Back();
+            Device.Wait(0.1f);
+            Assert.Equal("PlayGameScene", SceneName);
+            Assert.True(SavedSettings.IsTutorialComplete);
+
+            var board = Board;
+            OpenMenu();
+            Tap(HelpItem.X, HelpItem.Y);
+            Tap(160, 240);
+            Device.Wait(0.4f);
+            Assert.Contains("WILDCARD", Labels);
+            Device.Back();
+            Device.Wait(0.1f);
+            Assert.Equal("PlayGameScene", SceneName);
+            Assert.Equal(board, Board);
+        }
+
+        [Fact]
         public void SettingsThatFailToLoadLeaveDefaults()
         {
             CCUserDefault.SharedUserDefault.SetStringForKey("settings.js", "{\"IsTutorialComplete\": tru");

@@ -63,7 +63,7 @@ namespace LuauBoardGame
         }
 
 		/// <summary>
-		/// Resolves the service registered in OnCreate, so call this only after OnCreate has run.
+		/// Resolves the service registered in OnCreate, so call this only once OnCreate has registered it.
 		/// </summary>
 		public async Task Init()
 		{

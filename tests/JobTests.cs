@@ -233,13 +233,13 @@ namespace LuauBoardGame.Tests
         {
             using var server = new ScoresServer.ScoresServer();
             System.Environment.SetEnvironmentVariable("LEADERBOARD_API_HOST", server.Address);
-            using (var http = new HttpClient())
-            {
-                (await http.PostAsync(server.Address + "/addScore?name=Ann&userId=a&score=40", null)).EnsureSuccessStatusCode();
-                (await http.PostAsync(server.Address + "/addScore?name=Bob&userId=b&score=20", null)).EnsureSuccessStatusCode();
-            }
+            using var http = new HttpClient();
+            (await http.PostAsync(server.Address + "/addScore?name=Ann&userId=a&score=40", null)).EnsureSuccessStatusCode();
+            (await http.PostAsync(server.Address + "/addScore?name=Bob&userId=b&score=20", null)).EnsureSuccessStatusCode();
             SavedGame(StandardBoard, change: s => s.HiScorePoints = 7);
             Start();
+            // The restored game posts its stored high score in the background.
+            Assert.True(WaitFor(() => http.GetStringAsync(server.Address + "/topAll?top=7").Result.Contains("\"score\":7")));
 
             OpenMenu();
             Tap(LeaderboardItem.X, LeaderboardItem.Y);

@@ -21,10 +21,12 @@ namespace LuauBoardGame.Tests
             Press((0, 1), (1, 1));
             Device.Wait(0.05f);
             Assert.Equal(new[] { "+2" }, Previews);
-            Press((0, 1), (1, 1), (2, 1), (3, 1));
+            Device.Move(Cell(2, 1).X, Cell(2, 1).Y);
+            Device.Move(Cell(3, 1).X, Cell(3, 1).Y);
             Device.Wait(0.05f);
             Assert.Equal(new[] { "+5" }, Previews);
-            Press((0, 1), (1, 1), (2, 1), (3, 1), (4, 1), (5, 1));
+            Device.Move(Cell(4, 1).X, Cell(4, 1).Y);
+            Device.Move(Cell(5, 1).X, Cell(5, 1).Y);
             Device.Wait(0.05f);
             Assert.Equal(new[] { "+1", "+12" }, Previews);
 

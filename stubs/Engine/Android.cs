@@ -88,7 +88,8 @@ namespace Android.Views
     {
         Down,
         Up,
-        Move
+        Move,
+        Cancel
     }
 
     /// <summary>

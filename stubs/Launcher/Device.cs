@@ -1,6 +1,6 @@
 // Stand-in for Android and the phone: creates MainActivity with a 640 x 960 display, runs frames
 // of 1/60 s and reads one command a line from standard input:
-//   wait S | down X Y | move X Y | up X Y (world units) | back | pause | resume | screen
+//   wait S | down X Y | move X Y | up X Y | cancel X Y (world units) | back | pause | resume | screen
 // Frames run at the pace of the clock, as on a phone. It ends at the end of input or when the game
 // exits. The first argument, if any, is the app's data folder.
 using System;
@@ -55,6 +55,7 @@ namespace Launcher
         public void Down(float x, float y) => View.Touch(MotionEventActions.Down, x, y);
         public void Move(float x, float y) => View.Touch(MotionEventActions.Move, x, y);
         public void Up(float x, float y) => View.Touch(MotionEventActions.Up, x, y);
+        public void Cancel(float x, float y) => View.Touch(MotionEventActions.Cancel, x, y);
         public void Back() => Activity.OnBackPressed();
         public void Pause() => Activity.Pause();
         public void Resume() => Activity.Resume();
@@ -77,6 +78,7 @@ namespace Launcher
                     case "down": Down(Number(1), Number(2)); break;
                     case "move": Move(Number(1), Number(2)); break;
                     case "up": Up(Number(1), Number(2)); break;
+                    case "cancel": Cancel(Number(1), Number(2)); break;
                     case "back": Back(); break;
                     case "pause": Pause(); break;
                     case "resume": Resume(); break;

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Android.Views;
 using Microsoft.Xna.Framework;
@@ -36,6 +37,7 @@ namespace CocosSharp
         bool _started;
         CCEventListenerTouchOneByOne _claimedBy;
         bool _swallowed;
+        int _touchId;
 
         /// <summary>
         /// Takes the window size from the activity that hosts the game and follows its pause and
@@ -111,7 +113,7 @@ namespace CocosSharp
         }
 
         /// <summary>
-        /// One finger. Topmost listeners are asked first, one-by-one listeners before all-at-once
+        /// One finger; each touch that begins gets a new id. Topmost listeners are asked first, one-by-one listeners before all-at-once
         /// ones; a listener whose node or an ancestor paused its listeners gets nothing.
         /// </summary>
         internal void Touch(MotionEventActions action, CCPoint location)
@@ -121,7 +123,11 @@ namespace CocosSharp
             {
                 return;
             }
-            var touch = new CCTouch(0, location);
+            if (action == MotionEventActions.Down)
+            {
+                _touchId++;
+            }
+            var touch = new CCTouch(_touchId, location);
             var touches = new List<CCTouch> { touch };
             var e = new CCEvent();
             var listeners = scene.InDrawOrder().Reverse()
@@ -140,7 +146,11 @@ namespace CocosSharp
             }
             else
             {
-                _claimedBy?.OnTouchEnded?.Invoke(touch, e);
+                // A cancelled touch ends no one-by-one listener's touch: a menu item doesn't fire.
+                if (action == MotionEventActions.Up)
+                {
+                    _claimedBy?.OnTouchEnded?.Invoke(touch, e);
+                }
                 _claimedBy = null;
             }
             if (_swallowed)
@@ -150,27 +160,46 @@ namespace CocosSharp
             foreach (var listener in listeners.OfType<CCEventListenerTouchAllAtOnce>())
             {
                 var handler = action == MotionEventActions.Down ? listener.OnTouchesBegan
-                    : action == MotionEventActions.Move ? listener.OnTouchesMoved : listener.OnTouchesEnded;
+                    : action == MotionEventActions.Move ? listener.OnTouchesMoved
+                    : action == MotionEventActions.Up ? listener.OnTouchesEnded : listener.OnTouchesCancelled;
                 handler?.Invoke(touches, e);
             }
         }
 
         /// <summary>
-        /// The view through which the device sends frames and touches, and reads the screen.
+        /// The view through which the device sends frames and touches, and reads the screen. Like
+        /// Android's UI thread, the frame thread has a synchronization context while it works:
+        /// what is posted to it runs at the next frame.
         /// </summary>
         class CCGameView : View
         {
             readonly CCApplication _application;
+            readonly FrameContext _context;
 
             public CCGameView(CCApplication application)
             {
                 _application = application;
+                _context = new FrameContext(application.Scheduler);
             }
 
-            public override void Frame(float seconds) => _application.Frame(seconds);
+            public override void Frame(float seconds) => OnFrameThread(() => _application.Frame(seconds));
 
             public override void Touch(MotionEventActions action, float x, float y) =>
-                _application.Touch(action, new CCPoint(x, y));
+                OnFrameThread(() => _application.Touch(action, new CCPoint(x, y)));
+
+            void OnFrameThread(Action work)
+            {
+                var outer = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(_context);
+                try
+                {
+                    work();
+                }
+                finally
+                {
+                    SynchronizationContext.SetSynchronizationContext(outer);
+                }
+            }
 
             public override string Screen() =>
                 _application.Renderer.Dump(_application.MainWindow.DefaultDirector.RunningScene);
@@ -304,6 +333,18 @@ namespace CocosSharp
                 work();
             }
         }
+    }
+
+    class FrameContext : SynchronizationContext
+    {
+        readonly CCScheduler _scheduler;
+
+        public FrameContext(CCScheduler scheduler)
+        {
+            _scheduler = scheduler;
+        }
+
+        public override void Post(SendOrPostCallback work, object state) => _scheduler.Post(() => work(state));
     }
 
     public static class CCTask

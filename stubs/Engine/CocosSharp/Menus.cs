@@ -50,6 +50,7 @@ namespace CocosSharp
         public Action<List<CCTouch>, CCEvent> OnTouchesBegan { get; set; }
         public Action<List<CCTouch>, CCEvent> OnTouchesMoved { get; set; }
         public Action<List<CCTouch>, CCEvent> OnTouchesEnded { get; set; }
+        public Action<List<CCTouch>, CCEvent> OnTouchesCancelled { get; set; }
     }
 
     public class CCMenuItem : CCNode

@@ -64,6 +64,9 @@ namespace LuauBoardGame.Tests
         {
             SavedGame(StandardBoard);
             Start();
+            // A touch that the system cancels makes no move and leaves the board free for the next.
+            Press((0, 0), (1, 0));
+            Device.Cancel(Cell(1, 0).X, Cell(1, 0).Y);
 
             Press((0, 0), (1, 0), (2, 0));
             Device.Wait(0.05f);

@@ -79,7 +79,8 @@ namespace LuauBoardGame.Common
 			{
 				OnTouchesBegan = TouchesBegan,
 				OnTouchesEnded = TouchesEnded,
-				OnTouchesMoved = TouchesMoved
+				OnTouchesMoved = TouchesMoved,
+				OnTouchesCancelled = TouchesCancelled
 			};
 
 			AddEventListener(touchListener, this);
@@ -117,7 +118,21 @@ namespace LuauBoardGame.Common
 				}
 
 				ClearSelection();
-				return;
+			}
+		}
+
+		/// <summary>
+		/// A touch that the system cancels makes no move: its chain is dropped and it is no longer
+		/// tracked.
+		/// </summary>
+		private void TouchesCancelled(List<CCTouch> touches, CCEvent arg2)
+		{
+			foreach (var touch in touches)
+			{
+				if (touch != null && _activeTouches.Remove(touch.Id))
+				{
+					ClearSelection();
+				}
 			}
 		}
 

@@ -309,7 +309,7 @@ namespace LuauBoardGame.Common
 				// Must match the position set in ConfigureMenuBar.
 				_previewMovesLabel.Position = new CCPoint(-120, 20);
 			})));
-			_previewMovesRootNode.RunAction(fade2);
+			_previewMovesBackground.RunAction(fade2);
 		}
 
 		/// <summary>

@@ -204,11 +204,11 @@ namespace LuauBoardGame.Common
 			else
 			{
 				// ContinueWith runs whether Init succeeds or fails, so the leaderboard scene is
-				// pushed in either case.
+				// pushed in either case, back on the game thread.
 				leaderboardService.Init().ContinueWith((Task t) => 
 				{
 					Common.Static.SharedWindow.DefaultDirector.PushScene(new CCTransitionFade(0.5f, Scenes.LeaderboardScene(this.Window)));
-				});
+				}, TaskScheduler.FromCurrentSynchronizationContext());
 			}        
 		}
     }

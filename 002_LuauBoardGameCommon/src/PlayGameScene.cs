@@ -54,9 +54,9 @@ namespace LuauBoardGame.Common
                 CCSimpleAudioEngine.SharedEngine.PreloadBackgroundMusic("sounds/backgroundmusic");
                 CCSimpleAudioEngine.SharedEngine.BackgroundMusicVolume = 0.1f;
                 // The track is preloaded even with sound off, so turning sound on later needs no
-                // load. The false argument means it does not loop.
+                // load. The true argument loops it.
                 if(SettingsService.Current.SoundOn)
-                    CCSimpleAudioEngine.SharedEngine.PlayBackgroundMusic("sounds/backgroundmusic", false);
+                    CCSimpleAudioEngine.SharedEngine.PlayBackgroundMusic("sounds/backgroundmusic", true);
 
             }, null);
         }

@@ -113,8 +113,9 @@ namespace CocosSharp
         }
 
         /// <summary>
-        /// One finger; each touch that begins gets a new id. Topmost listeners are asked first, one-by-one listeners before all-at-once
-        /// ones; a listener whose node or an ancestor paused its listeners gets nothing.
+        /// One finger; each touch that begins gets a new id. Topmost listeners are asked first,
+        /// one-by-one listeners before all-at-once ones; a listener whose node or an ancestor
+        /// paused its listeners gets nothing.
         /// </summary>
         internal void Touch(MotionEventActions action, CCPoint location)
         {

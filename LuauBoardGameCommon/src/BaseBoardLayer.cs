@@ -70,7 +70,7 @@ namespace LuauBoardGame.Common
         {
         }
 
-		protected virtual void DeterimineNodeSize()
+		protected virtual void DetermineNodeSize()
 		{
             // Fits the grid into the visible width less 20 units of margin; with a width of 320
             // and 6 nodes, (320 - 20) / 6 gives 50.
@@ -79,7 +79,7 @@ namespace LuauBoardGame.Common
 
         protected virtual void CreateBoard()
         {
-            DeterimineNodeSize();
+            DetermineNodeSize();
 
 			// Half the cell plus 2, plus 1 more when the cell size is not a multiple of 4; a cell
 			// of 50 gives 25 + 2 + 1 = 28.
@@ -131,36 +131,36 @@ namespace LuauBoardGame.Common
         }
 
         /// <summary>
-        /// The first out value is the grid X index and the second the grid Y index; callers pass
-        /// column then row, so "column" ends up holding X. Both are -1 when the point misses.
+        /// The first out value is the grid X index (the column) and the second the grid Y index
+        /// (the row). Both are -1 when the point misses.
         /// </summary>
-        private void MatchPointToBoard(CCPoint tap, out int row, out int column, bool touchMatch = false)
+        private void MatchPointToBoard(CCPoint tap, out int column, out int row, bool touchMatch = false)
         {
             var relativeToBoardOrigin = tap - _boardRect.Origin;
 
-            // we match by X coorindate to row and y coordinate to column
-            row = (int)Math.Floor(relativeToBoardOrigin.X / BoardNodeSize);
-            column = (int)Math.Floor(relativeToBoardOrigin.Y / BoardNodeSize);
+            // we match by X coordinate to column and Y coordinate to row
+            column = (int)Math.Floor(relativeToBoardOrigin.X / BoardNodeSize);
+            row = (int)Math.Floor(relativeToBoardOrigin.Y / BoardNodeSize);
 
             // click point outside board, fix it
-            if (row < 0 || column < 0 || row >= BoardSizeInNodes || column >= BoardSizeInNodes)
+            if (column < 0 || row < 0 || column >= BoardSizeInNodes || row >= BoardSizeInNodes)
             {
-                row = column = -1;
+                column = row = -1;
                 return;
             }
 
-            // refining it, checking if click is row center +- limit
+            // refining it, checking if click is cell center +- limit
             if (touchMatch)
             {
-                var r1 = _boardRect.Origin.X + (row * BoardNodeSize) + ((BoardNodeSize - BoardNodeTouchSize) / 2);
-                var r2 = _boardRect.Origin.X + (row * BoardNodeSize) + BoardNodeTouchSize + ((BoardNodeSize - BoardNodeTouchSize) / 2);
+                var x1 = _boardRect.Origin.X + (column * BoardNodeSize) + ((BoardNodeSize - BoardNodeTouchSize) / 2);
+                var x2 = _boardRect.Origin.X + (column * BoardNodeSize) + BoardNodeTouchSize + ((BoardNodeSize - BoardNodeTouchSize) / 2);
 
-                var c1 = _boardRect.Origin.Y + (column * BoardNodeSize) + ((BoardNodeSize - BoardNodeTouchSize) / 2);
-                var c2 = _boardRect.Origin.Y + (column * BoardNodeSize) + BoardNodeTouchSize + ((BoardNodeSize - BoardNodeTouchSize) / 2);
+                var y1 = _boardRect.Origin.Y + (row * BoardNodeSize) + ((BoardNodeSize - BoardNodeTouchSize) / 2);
+                var y2 = _boardRect.Origin.Y + (row * BoardNodeSize) + BoardNodeTouchSize + ((BoardNodeSize - BoardNodeTouchSize) / 2);
 
-                if (!(tap.X >= r1 && tap.X <= r2 && tap.Y >= c1 && tap.Y <= c2))
+                if (!(tap.X >= x1 && tap.X <= x2 && tap.Y >= y1 && tap.Y <= y2))
                 {
-                    row = column = -1;
+                    column = row = -1;
                 }
             }
         }
@@ -670,12 +670,12 @@ namespace LuauBoardGame.Common
 			{
 				var lastVisited = _activatedNodes.Last();
 
-				var manDist = Math.Abs(lastVisited.X - possiblePoint.X);
-				var manDist2 = Math.Abs(lastVisited.Y - possiblePoint.Y);
+				var distanceX = Math.Abs(lastVisited.X - possiblePoint.X);
+				var distanceY = Math.Abs(lastVisited.Y - possiblePoint.Y);
 
 				// Only orthogonal neighbours: one cell apart on one axis, never diagonal and never
 				// the same cell.
-				if (manDist <= 1 && manDist2 <= 1 && (manDist + manDist2) < 2)
+				if (distanceX <= 1 && distanceY <= 1 && (distanceX + distanceY) < 2)
 				{
                     var lastSelectedElement = _boardNodes[lastVisited.X, lastVisited.Y].Element;
                     var possibleNextSelectedElement = _boardNodes[possiblePoint.X, possiblePoint.Y].Element;
@@ -706,10 +706,10 @@ namespace LuauBoardGame.Common
 			int X0 = (_boardCenterX - (BoardNodeSize * BoardSizeInNodes / 2));
 			int Y0 = (_boardCenterY - BoardNodeSize * BoardSizeInNodes / 2);
 
-            var xowyo = X0 + i * BoardNodeSize + BoardNodeSize / 2;
-            var yowyo = Y0 + j * BoardNodeSize + BoardNodeSize / 2;
+            var x = X0 + i * BoardNodeSize + BoardNodeSize / 2;
+            var y = Y0 + j * BoardNodeSize + BoardNodeSize / 2;
 
-            return new CCPoint(xowyo, yowyo);
+            return new CCPoint(x, y);
 		}
 
 

@@ -56,7 +56,7 @@ namespace LuauBoardGame.Common
             return oldBoard;
         }
 
-        protected override void DeterimineNodeSize()
+        protected override void DetermineNodeSize()
         {
             // Node size leaves a 20-unit margin and divides the rest by 6 rather than 4, so the
             // small board leaves room around it. With MaxX = 640, the size is floor(620 / 6) =
@@ -200,11 +200,11 @@ namespace LuauBoardGame.Common
         {
             // This is the space between the board's top edge and the top of the screen; the header
             // is centred in it.
-            float bottomMargin = VisibleBoundsWorldspace.MaxY - _boardRect.MaxY;
+            float topMargin = VisibleBoundsWorldspace.MaxY - _boardRect.MaxY;
             var backdrop = new ColorNode(new CCSize(VisibleBoundsWorldspace.MaxX, 60), Theme.MenuBarColor);
             // _headerPosition is stored here because ConfigureScorePreview places the previews
             // relative to it. DescribeTutorial must therefore run first.
-            _headerPosition = backdrop.Position = new CCPoint(VisibleBoundsWorldspace.MaxX/2f, VisibleBoundsWorldspace.MaxY - bottomMargin/2);
+            _headerPosition = backdrop.Position = new CCPoint(VisibleBoundsWorldspace.MaxX/2f, VisibleBoundsWorldspace.MaxY - topMargin/2);
             backdrop.AnchorPoint = CCPoint.AnchorMiddle;
             AddChild(backdrop);
             var title = new CCLabel(Title.ToUpper(), "Arial", Theme.FontSize44, CCLabelFormat.SystemFont);
@@ -305,7 +305,7 @@ namespace LuauBoardGame.Common
             AnimateSlide();
             // A touch anywhere advances the slide. The animation does not have to finish first.
             var tapHandler = new CCEventListenerTouchOneByOne();
-            tapHandler.OnTouchBegan = (CCTouch arg1, CCEvent arg2) => 
+            tapHandler.OnTouchBegan = (CCTouch touch, CCEvent touchEvent) => 
             {
                 OnSlideSkip();
                 return true;

@@ -90,7 +90,7 @@ namespace LuauBoardGame.Common
 		/// Only the first non-null touch is considered, and only if it is the tracked touch; other
 		/// fingers are ignored.
 		/// </summary>
-		private void TouchesMoved(List<CCTouch> touches, CCEvent arg2)
+		private void TouchesMoved(List<CCTouch> touches, CCEvent touchEvent)
 		{
 			foreach (var touch in touches)
 			{
@@ -104,7 +104,7 @@ namespace LuauBoardGame.Common
 			}
 		}
 
-		private void TouchesEnded(List<CCTouch> touches, CCEvent arg2)
+		private void TouchesEnded(List<CCTouch> touches, CCEvent touchEvent)
 		{
 			foreach (var touch in touches)
 			{
@@ -125,7 +125,7 @@ namespace LuauBoardGame.Common
 		/// A touch that the system cancels makes no move: its chain is dropped and it is no longer
 		/// tracked.
 		/// </summary>
-		private void TouchesCancelled(List<CCTouch> touches, CCEvent arg2)
+		private void TouchesCancelled(List<CCTouch> touches, CCEvent touchEvent)
 		{
 			foreach (var touch in touches)
 			{
@@ -139,7 +139,7 @@ namespace LuauBoardGame.Common
 		/// <summary>
 		/// Only one touch is tracked at a time; further touches are ignored while one is active.
 		/// </summary>
-		private void TouchesBegan(List<CCTouch> touches, CCEvent arg2)
+		private void TouchesBegan(List<CCTouch> touches, CCEvent touchEvent)
 		{
 			foreach (var touch in touches)
 			{

@@ -54,7 +54,7 @@ namespace LuauBoardGame.Common
         /// Unknown characters, including '_', read back as blue, so a round trip is not exact for
         /// unmapped types.
         /// </summary>
-        static BoardElementType ChatToElement(char element)
+        static BoardElementType CharToElement(char element)
         {
             switch (element)
             {
@@ -93,7 +93,7 @@ namespace LuauBoardGame.Common
                     // transposed or flipped.
                     for (int j = size - 1; j >= 0; j--)
                     {
-                        var type = ChatToElement(field[currentIndex++]);
+                        var type = CharToElement(field[currentIndex++]);
                         values[j, i] = type;
                     }
                 }

@@ -177,14 +177,14 @@ namespace LuauBoardGame.Common
 				var texelSizeRatio = CCSprite.DefaultTexelToContentSizeRatios.Width;
 				// Keeps the current vertical scale so only the width changes.
 				var normalHeight = _superNodeProgressBar.ScaleY;
-				var movesMade = MovesMade % 5;
-				var width = movesMade == 0 ? 5 : (movesMade*_progressBarStepSize + (movesMade - 1)*MoveSeparatorWidth);
+				var filledSteps = MovesMade % 5;
+				var width = filledSteps == 0 ? 5 : (filledSteps*_progressBarStepSize + (filledSteps - 1)*MoveSeparatorWidth);
 
 				CCFiniteTimeAction action = null;
 
 				// On each fifth move the bar first fills completely, waits, then shrinks back to
 				// the stub, while the wildcard flips and bumps.
-				if (movesMade == 0 && MovesMade != 0)
+				if (filledSteps == 0 && MovesMade != 0)
 				{
 					//Fillup and flicker
 					var completeAction = new CCEaseOut(new CCScaleTo(0.25f, _progressBarTotalWidth*texelSizeRatio, normalHeight), 5);

@@ -37,12 +37,12 @@ namespace LuauBoardGame.Common
         void ConfigureItems()
         {
             // configure all HowMany records
-            const int da = 40;
+            const int rowHeight = 40;
             for (int i = 0; i < HowMany; i++)
             {
                 var item = new CCLabel(string.Empty, "Arial", Theme.FontSize30, CCLabelFormat.SystemFont)
                 {
-                    Position = new CCPoint(VisibleBoundsWorldspace.MaxX / 2, VisibleBoundsWorldspace.MaxY - 80 - 10 - da * (i + 1)),
+                    Position = new CCPoint(VisibleBoundsWorldspace.MaxX / 2, VisibleBoundsWorldspace.MaxY - 80 - 10 - rowHeight * (i + 1)),
                     Color = Theme.MenuTextColor,
                     HorizontalAlignment = CCTextAlignment.Center,
                     VerticalAlignment = CCVerticalTextAlignment.Center,

@@ -13,7 +13,7 @@ namespace LuauBoardGame.Common
 	{
         CCNode _menuRoot;
         CCNode _menuBackground;
-        CCMenu _restartMenu;
+        CCMenu _menu;
 
         public MenuLayer() : base(null)
 		{
@@ -143,11 +143,11 @@ namespace LuauBoardGame.Common
 
 
 			// This argument order is the top-to-bottom order on screen.
-			_restartMenu = new CCMenu(restartButton, soundToggle, helpButton, leaderboardButton, resumeButton);
+			_menu = new CCMenu(restartButton, soundToggle, helpButton, leaderboardButton, resumeButton);
 
-			_restartMenu.AlignItemsVertically(30);
+			_menu.AlignItemsVertically(30);
 
-			_menuRoot.AddChild(_restartMenu);
+			_menuRoot.AddChild(_menu);
 		}
 
 		public void ShowMenu()

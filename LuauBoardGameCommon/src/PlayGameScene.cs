@@ -47,7 +47,7 @@ namespace LuauBoardGame.Common
             }
         }
 
-        void PreloadBackgroundAudio(float obj)
+        void PreloadBackgroundAudio(float dt)
         {
             CCTask.RunAsync(Application.Scheduler, () =>
             {

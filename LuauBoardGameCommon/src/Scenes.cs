@@ -106,8 +106,8 @@ namespace LuauBoardGame.Common
             };
 
             // A null callback is allowed; tapping the button then does nothing.
-            var restartGame = new CCMenuItemLabel(label, obj => { callback?.Invoke(); });
-            return new CCMenu(restartGame);
+            var button = new CCMenuItemLabel(label, obj => { callback?.Invoke(); });
+            return new CCMenu(button);
         }
     }
 }

@@ -18,15 +18,15 @@ namespace LuauBoardGame
             application.ContentSearchPaths.Add("sounds");
 
 			var size = mainWindow.WindowSizeInPixels;
-			var logicalLongSide = 320f;
-			var logicalShortSide = 480f;
+			var designWidth = 320f;
+			var designHeight = 480f;
 
             Common.Static.SharedWindow = mainWindow;
-			CCScene.SetDefaultDesignResolution(logicalLongSide, logicalShortSide, CCSceneResolutionPolicy.Custom);
+			CCScene.SetDefaultDesignResolution(designWidth, designHeight, CCSceneResolutionPolicy.Custom);
 
 			// HD art is used when the window is wider than 320 pixels. A ratio of 2 makes two
 			// texture pixels fill one design unit, so sprites keep their layout size.
-			if (logicalLongSide < size.Width)
+			if (designWidth < size.Width)
 			{
 				application.ContentSearchPaths.Add("images/hd");
 				CCSprite.DefaultTexelToContentSizeRatio = 2f;

@@ -564,8 +564,9 @@ namespace LuauBoardGame.Common
 
         private BoardElementNode GenerateNode(CCPointI node, int? typeIndexOverride = null)
         {
-            // Next(0, 4) gives 0 to 3, so the wildcard index 4 only comes from an override.
-            var randomElementIndex = typeIndexOverride ?? _fastRandom.Next(0, 4);
+            // Next(0, ElementTypesCount) gives 0 to 3, so the wildcard index 4 only comes from an
+            // override.
+            var randomElementIndex = typeIndexOverride ?? _fastRandom.Next(0, BoardElementNode.ElementTypesCount);
 
             BoardElementNode generatedNode = null;
             if (randomElementIndex == 4)

@@ -255,7 +255,7 @@ namespace LuauBoardGame.Common
                 Position = new CCPoint(10, 20),
                 AnchorPoint = CCPoint.AnchorMiddleLeft
             };
-            _previewMovesLabel = new CCLabel("+1", "Arial", 36, CCLabelFormat.SystemFont)
+            _previewMovesLabel = new CCLabel("+1", "Arial", Theme.FontSize36, CCLabelFormat.SystemFont)
             {
                 Position = new CCPoint(-120, 20),
                 Color = Theme.HudTextColor,
@@ -275,7 +275,7 @@ namespace LuauBoardGame.Common
                 Position = new CCPoint(50, 20),
                 AnchorPoint = CCPoint.AnchorMiddleRight
             };
-            _previewScoreLabel = new CCLabel("+2", "Arial", 36, CCLabelFormat.SystemFont)
+            _previewScoreLabel = new CCLabel("+2", "Arial", Theme.FontSize36, CCLabelFormat.SystemFont)
             {
                 Position = new CCPoint(40, 20),
                 Color = Theme.HudTextColor,

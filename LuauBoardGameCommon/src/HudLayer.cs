@@ -14,7 +14,7 @@ namespace LuauBoardGame.Common
 	{
 		private CCLabel _gamePointsLabel;
 		private CCLabel _movesLabel;
-		private int _moves = 15;
+		private int _moves = Constants.DefaultMoves;
 		private int _gamePoints;
 
 		private ColorNode _superNodeProgressBar;
@@ -99,7 +99,7 @@ namespace LuauBoardGame.Common
 		/// True on every fifth completed move (5, 10, 15...), never at the start when MovesMade is
 		/// 0.
 		/// </summary>
-		public bool CanGenerateSuperNode => MovesMade % 5 == 0 && MovesMade > 0;
+		public bool CanGenerateSuperNode => MovesMade % Constants.MovesRequiredToGetSuperNode == 0 && MovesMade > 0;
 
 		public int AdditionalPadding
 		{
@@ -177,7 +177,7 @@ namespace LuauBoardGame.Common
 				var texelSizeRatio = CCSprite.DefaultTexelToContentSizeRatios.Width;
 				// Keeps the current vertical scale so only the width changes.
 				var normalHeight = _superNodeProgressBar.ScaleY;
-				var filledSteps = MovesMade % 5;
+				var filledSteps = MovesMade % Constants.MovesRequiredToGetSuperNode;
 				var width = filledSteps == 0 ? 5 : (filledSteps*_progressBarStepSize + (filledSteps - 1)*MoveSeparatorWidth);
 
 				CCFiniteTimeAction action = null;

@@ -12,7 +12,7 @@ namespace LuauBoardGame.Common
         /// Slots 0 to 6 hold the top scores and slot 7 holds the player's own line, so the array is
         /// one longer than HowMany.
         /// </summary>
-        CCLabel[] _boardItems = new CCLabel[8];
+        CCLabel[] _boardItems = new CCLabel[HowMany + 1];
 
         #region Life cycle
 
@@ -57,7 +57,7 @@ namespace LuauBoardGame.Common
             // add "you" record (#8)
             var you = new CCLabel("You: ", "Arial", Theme.FontSize36, CCLabelFormat.SystemFont)
             {
-                Position = new CCPoint(VisibleBoundsWorldspace.MaxX / 2, VisibleBoundsWorldspace.MaxY - 80 - 10 - 40 * (7 + 1)),
+                Position = new CCPoint(VisibleBoundsWorldspace.MaxX / 2, VisibleBoundsWorldspace.MaxY - 80 - 10 - rowHeight * (HowMany + 1)),
                 Color = Theme.Yellow,
                 HorizontalAlignment = CCTextAlignment.Center,
                 VerticalAlignment = CCVerticalTextAlignment.Center,
@@ -65,7 +65,7 @@ namespace LuauBoardGame.Common
                 Dimensions = ContentSize,
                 Visible = false
             };
-            _boardItems[7] = you;
+            _boardItems[HowMany] = you;
             AddChild(you);
         }
 
@@ -107,8 +107,8 @@ namespace LuauBoardGame.Common
             // runs.
             _boardItems[0].Text = "..loading..";
             _boardItems[0].Visible = true;
-            _boardItems[7].Text = $"You: {(you > 0 ? you.ToString() : " ... on it ...")}";
-            _boardItems[7].Visible = true;
+            _boardItems[HowMany].Text = $"You: {(you > 0 ? you.ToString() : " ... on it ...")}";
+            _boardItems[HowMany].Visible = true;
             try
             {
                 // get leaderboard async

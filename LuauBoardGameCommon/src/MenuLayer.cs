@@ -129,7 +129,7 @@ namespace LuauBoardGame.Common
                 {
                     Analytics.TrackEvent("Setting.SoundOn");
                     CCSimpleAudioEngine.SharedEngine.ResumeBackgroundMusic();
-                    CCSimpleAudioEngine.SharedEngine.EffectsVolume = 0.3f;
+                    CCSimpleAudioEngine.SharedEngine.EffectsVolume = Constants.EffectsVolume;
                 }
                 else
                 {

@@ -49,7 +49,7 @@ namespace LuauBoardGame
             Common.PlayGameScene.PreloadAndPlayBackgroundAudio = true;
             // Sound on means volume 0.3 and off means 0. The menu's sound toggle uses the same two
             // values.
-            CCSimpleAudioEngine.SharedEngine.EffectsVolume = Common.SettingsService.Current.SoundOn ? 0.3f : 0.0f;
+            CCSimpleAudioEngine.SharedEngine.EffectsVolume = Common.SettingsService.Current.SoundOn ? Common.Constants.EffectsVolume : 0.0f;
 
             // Until the tutorial is complete, startup shows the splash scene instead of the game.
             if (!Common.SettingsService.Current.IsTutorialComplete)

@@ -109,9 +109,7 @@ namespace LuauBoardGame.Common
                 {
                     // A restored board supplies each element type as an int override; otherwise
                     // the type is random.
-                    var node = _boardNodes[i, j] = GenerateNode(new CCPointI(i, j), restored ? (int)savedState[i, j] : (int?)null);
-
-                    var nodePosition = node.Position;
+                    _boardNodes[i, j] = GenerateNode(new CCPointI(i, j), restored ? (int)savedState[i, j] : (int?)null);
                 }
             }
 
@@ -326,8 +324,6 @@ namespace LuauBoardGame.Common
                                                           .OrderBy(p => p.Key)
                                                           .ToDictionary(p => p.Key, p => p.ToList());
 
-                List<Tuple<CCNode, CCAction>> animationsToRun = new List<Tuple<CCNode, CCAction>>();
-
                 _batchAnimator.Reuse();
 
                 // z goes over every column or row; lines with no removed node are skipped and stay
@@ -477,7 +473,7 @@ namespace LuauBoardGame.Common
         {
             // (n - 2) / 2 with integer division, less 1: 2 or 3 nodes give -1, 4 or 5 give 0, 6 or
             // 7 give 1. Short lines cost a move and long ones pay moves back.
-            return Math.Max(0, (Convert.ToInt32((lineLength-2)/2))) - 1;
+            return Math.Max(0, (lineLength-2)/2) - 1;
         }
 
         private void AnimateAndRemoveOldNodes(CCPoint shiftDirection)

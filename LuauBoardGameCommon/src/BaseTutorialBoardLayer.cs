@@ -481,7 +481,7 @@ namespace LuauBoardGame.Common
             oldBoard[3, 1] = BoardElementType.FirstBlue;
             oldBoard[3, 2] = BoardElementType.FirstBlue;
             oldBoard[3, 3] = BoardElementType.FourthYellow;
-            return oldBoard;;
+            return oldBoard;
         }
         protected override string Title { get { return "Additional moves"; } }
         protected override string DescriptionLine1 { get { return "Moves are limited. To get more moves"; } }

@@ -98,8 +98,7 @@ namespace LuauBoardGame.Common
 					continue;
 				if (!_activeTouches.Contains(touch.Id))
 					break;
-				var p = touch.Location;
-				UpdateTraceLine(p);
+				UpdateTraceLine(touch.Location);
 				return;
 			}
 		}
@@ -147,8 +146,7 @@ namespace LuauBoardGame.Common
 					continue;
 
 				_activeTouches.Add(touch.Id);
-				var p = touch.Location;
-				StartTraceLine(p);
+				StartTraceLine(touch.Location);
 			}
 		}
 

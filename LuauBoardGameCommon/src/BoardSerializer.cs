@@ -22,9 +22,7 @@ namespace LuauBoardGame.Common
                 for (int j = size - 1; j >= 0; j--)
                 {
                     // Throws on a null cell; there is no guard here.
-                    var element = board[j, i];
-                    var value = ElementToChar(element.Element);
-                    chars[index++] = value;
+                    chars[index++] = ElementToChar(board[j, i].Element);
                 }
             }
 
@@ -93,8 +91,7 @@ namespace LuauBoardGame.Common
                     // transposed or flipped.
                     for (int j = size - 1; j >= 0; j--)
                     {
-                        var type = CharToElement(field[currentIndex++]);
-                        values[j, i] = type;
+                        values[j, i] = CharToElement(field[currentIndex++]);
                     }
                 }
 

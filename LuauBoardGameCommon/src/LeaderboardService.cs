@@ -24,14 +24,10 @@ namespace LuauBoardGame.Common
         public Task Init()
         {
             if (IsAuthenticated) return Task.FromResult(true);
-            var completion = new TaskCompletionSource<bool>();
-            var userId = Guid.NewGuid().ToString();
-            var defaultName = "Player";
-            SettingsService.Current.Name = defaultName;
-            SettingsService.Current.UserId = userId;
+            SettingsService.Current.Name = "Player";
+            SettingsService.Current.UserId = Guid.NewGuid().ToString();
             SettingsService.Save();
-            completion.SetResult(true);
-            return completion.Task;
+            return Task.FromResult(true);
         }
 
         /// <summary>

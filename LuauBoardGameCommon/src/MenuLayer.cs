@@ -25,7 +25,7 @@ namespace LuauBoardGame.Common
 
             // The root covers the visible area but starts at y = MaxY, fully above the screen.
             // ShowMenu slides it down to 0.
-            _menuRoot = new CCNode(new CCSize(VisibleBoundsWorldspace.MaxX, VisibleBoundsWorldspace.MaxY)); ;
+            _menuRoot = new CCNode(new CCSize(VisibleBoundsWorldspace.MaxX, VisibleBoundsWorldspace.MaxY));
             _menuRoot.AnchorPoint = CCPoint.AnchorLowerLeft;
             _menuRoot.Position = new CCPoint(0, VisibleBoundsWorldspace.MaxY);
 

@@ -13,8 +13,7 @@ namespace LuauBoardGame.Common
 
         void Init()
         {
-            var backgroundLayer = new BackroundLayer();
-            AddChild(backgroundLayer);
+            AddChild(new BackroundLayer());
 
             TutorialLayer = new T();
             AddChild(TutorialLayer);
